@@ -12,7 +12,10 @@ public class iTween : MonoBehaviour
 	}
 
 	private Hashtable args;
+	private bool isLocal;
 	private float fromY;
+	private float toY;
+	private float duration;
 	private float elapsed;
 
 	public static Hashtable Hash(params object[] pairs)
@@ -32,24 +35,21 @@ public class iTween : MonoBehaviour
 	{
 		iTween tween = target.AddComponent<iTween>();
 		tween.args = args;
-		tween.fromY = tween.IsLocal() ? target.transform.localPosition.y : target.transform.position.y;
-	}
-
-	private bool IsLocal()
-	{
-		return args.ContainsKey("islocal") && (bool)args["islocal"];
+		tween.isLocal = args.ContainsKey("islocal") && (bool)args["islocal"];
+		tween.fromY = tween.isLocal ? target.transform.localPosition.y : target.transform.position.y;
+		tween.toY = Convert.ToSingle(args["y"]);
+		tween.duration = Convert.ToSingle(args["time"]);
 	}
 
 	void Update()
 	{
 		elapsed += Time.deltaTime;
-		float t = Math.Min(elapsed / Convert.ToSingle(args["time"]), 1f);
+		float t = Math.Min(elapsed / duration, 1f);
 		// easeOutCubic, the only ease that the scripts use
 		float eased = 1f - (1f - t) * (1f - t) * (1f - t);
-		float toY = Convert.ToSingle(args["y"]);
-		Vector3 place = IsLocal() ? transform.localPosition : transform.position;
+		Vector3 place = isLocal ? transform.localPosition : transform.position;
 		place.y = fromY + (toY - fromY) * eased;
-		if (IsLocal())
+		if (isLocal)
 		{
 			transform.localPosition = place;
 		}
