@@ -142,14 +142,14 @@ public class ResultsManager : MonoBehaviour
 	
 	/// <summary>
 	/// Buttons are hidden one second after the panel starts moving in, so they stay visible during
-	/// the transition; pressing back inside that second re-enables them before the coroutine hides
-	/// them again.
+	/// the transition; if back was pressed inside that second, the panel is gone and they stay.
 	/// </summary>
 	private IEnumerator BringInStorePanel()
 	{
 		panelManager.BringIn("pnl_Store_Results");
 		
 		yield return new WaitForSeconds(1);
+		if (isStorePanelActive == false) yield break;
 		
 		btnMenu.gameObject.active			= false;
 		btnTwitter.gameObject.active		= false;

@@ -46,6 +46,8 @@ public class RunTests : GameTest
 	{
 		LaunchToMenu();
 		PlayRun("points 10");
+		Do("tap btnStore", "tap btnBackToResults", "wait 1.1");
+		Assert.NotNull(GameObject.Find("btnPlay"));
 		Do("tap btnStore", "wait 1.1");
 		Assert.Equal("pnl_Store_Results", Find<UIPanelManager>("pResultsPanels").CurrentPanel.name);
 		Assert.Null(GameObject.Find("btnPlay"));
