@@ -12,18 +12,18 @@ public class CameraScreenViewportResizer : MonoBehaviour
 	
 	void Start()
 	{
-		myCamera = base.gameObject.GetComponent<Camera>();
+		myCamera = gameObject.GetComponent<Camera>();
 		
 		if(camera == null)
 		{
-			Debug.LogError( "ERROR: (" + base.gameObject.name + ") failed to find attached camera" );
+			Debug.LogError( "ERROR: (" + gameObject.name + ") failed to find attached camera" );
 		}
 		
 		// The defaults give 480 / 320 = 1.5.
 		float targetAspect = _origScreenWidth / _origScreenHeight;
 
 		// determine the game window's current aspect ratio
-		float windowaspect = (float)Screen.width / (float)Screen.height;
+		float windowaspect = (float)Screen.width / Screen.height;
 		
 		Rect r = new Rect();
 		
@@ -34,7 +34,7 @@ public class CameraScreenViewportResizer : MonoBehaviour
 		// r.width ≈ 0.879 and r.x ≈ 0.061.
 		if(windowaspect > targetAspect)
 		{
-			w = (float)Screen.height * targetAspect;
+			w = Screen.height * targetAspect;
 			r.height = 1;
 			r.width = w / Screen.width;
 			r.y = 0;
@@ -42,7 +42,7 @@ public class CameraScreenViewportResizer : MonoBehaviour
 		}
 		else
 		{
-			h = (float)Screen.width / targetAspect;
+			h = Screen.width / targetAspect;
 			r.width = 1;
 			r.height = h / Screen.height;
 			r.x = 0;

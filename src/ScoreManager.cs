@@ -86,7 +86,7 @@ public class ScoreManager : MonoBehaviour
 			}
 			else
 			{
-				Debug.LogError( "ERROR: + (" + base.gameObject.name + ") failed to find pDistanceScore object. Has its root been changed?" );
+				Debug.LogError( "ERROR: + (" + gameObject.name + ") failed to find pDistanceScore object. Has its root been changed?" );
 			}
 			
 			GameObject pPlatformManagerObj = GameObject.Find("pPlatformManager");
@@ -557,7 +557,7 @@ public class ScoreManager : MonoBehaviour
 		}
 		else
 		{
-			Debug.LogError( "ERROR: + (" + base.gameObject.name + ") failed to find pPlatformManager for FlowerCollected" );
+			Debug.LogError( "ERROR: + (" + gameObject.name + ") failed to find pPlatformManager for FlowerCollected" );
 		}
 		
 		if(pPlatformManager != null)
@@ -567,7 +567,7 @@ public class ScoreManager : MonoBehaviour
 		}
 		else
 		{
-			Debug.LogError( "ERROR: + (" + base.gameObject.name + ") failed to find pPlatformManager for lifetime FlowerCollected" );
+			Debug.LogError( "ERROR: + (" + gameObject.name + ") failed to find pPlatformManager for lifetime FlowerCollected" );
 		}
 		
 		// Runs last, so the achievement checks see this run's values and the updated lifetime
@@ -615,10 +615,10 @@ public class ScoreManager : MonoBehaviour
 	{
 		// The best entry is last because of the ascending sort. This relies on the list holding
 		// numHighScores entries.
-		return scoresList[(numHighScores-1)];
+		return scoresList[numHighScores-1];
 	}
 	public int GetLocalDistanceHighScore()
 	{
-		return distancesList[(numHighScores-1)];
+		return distancesList[numHighScores-1];
 	}
 }
